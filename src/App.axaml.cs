@@ -17,7 +17,12 @@ public class App : Application
     {
         if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
         {
-            desktop.MainWindow = new MainWindow { DataContext = new MainWindowViewModel() };
+            var viewModel = new MainWindowViewModel();
+            desktop.MainWindow = new MainWindow { DataContext = viewModel };
+            desktop.MainWindow.Opened += async (_, _) =>
+            {
+                if (await viewModel.UpdateAsync(desktop.Args)) desktop.Shutdown(0);
+            };
         }
 
         base.OnFrameworkInitializationCompleted();

@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
 using xrmpe_launcher.Updater.Enums;
 using xrmpe_launcher.Updater.Views;
@@ -15,4 +17,31 @@ public partial class MainWindowViewModel : ObservableObject
     public CustomTitleBarView TitleBar { get; } = new();
 
     public DownloadViewModel CurrentView { get; } = new();
+
+    /// <summary>
+    /// Runs the update from the program's arguments, &lt;update-url&gt; &lt;launcher-path&gt;.
+    /// Returns true once the launcher file is replaced; on any failure shows Error and returns false.
+    /// </summary>
+    public async Task<bool> UpdateAsync(string[]? args)
+    {
+        if (args is [var updateUrl, var launcherPath, ..])
+        {
+            try
+            {
+                await CurrentView.DownloadAsync(updateUrl, launcherPath);
+                return true;
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine($"Update failed: {e.Message}");
+            }
+        }
+        else
+        {
+            Console.Error.WriteLine("Usage: xrmpe-launcher.Updater <update-url> <launcher-path>");
+        }
+
+        WindowType = DownloadWindowType.Error;
+        return false;
+    }
 }
