@@ -22,6 +22,6 @@ public class MainWindow : Window
             AvaloniaXamlLoader.Load(this);
         }
 
-        ContentWrapper = this.FindNameScope()?.Find<Avalonia.Controls.DockPanel>("ContentWrapper");
+        ContentWrapper = this.FindNameScope()?.Find<DockPanel>("ContentWrapper");
     }
 }
