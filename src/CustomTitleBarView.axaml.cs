@@ -9,7 +9,7 @@ public class CustomTitleBarView : UserControl
     /// <summary>
     /// Set by InitializeComponent; null when the control has no name scope.
     /// </summary>
-    internal Grid TitleBarBackground;
+    internal Grid? TitleBarBackground;
 
     public CustomTitleBarView()
     {
